@@ -196,11 +196,10 @@ public class MoveBloqueDesign : MonoBehaviour
 
                         hity = hitPoint.point.y;        
 
-                        // Hits left of x = -40 are pulled in to -30, not -40, so the block jumps
-                        // 10 units inward at that edge.
+                        // Hits left of x = -40 are held at -40, like z below.
                         if (hitPoint.point.x < -40)
                         {
-                        hitx = -30;
+                        hitx = -40;
                         }
                         else
                         {

@@ -54,6 +54,7 @@ public class SelectLevel1 : MonoBehaviour
     void Start()
     {
         ConfigureScene();
+        doPosicionPaneles();
 
     }
 

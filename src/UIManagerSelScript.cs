@@ -422,10 +422,10 @@ public class UIManagerSelScript : MonoBehaviour
         { PlayerPrefs.SetInt("levelMaxP7", 350); }
 
         if (UIManagerSelScript0.parte == 8)
-        { PlayerPrefs.SetInt("levelMaxP8", 350); }
+        { PlayerPrefs.SetInt("levelMaxP8", 400); }
 
         if (UIManagerSelScript0.parte == 9)
-        { PlayerPrefs.SetInt("levelMaxP9", 400); }
+        { PlayerPrefs.SetInt("levelMaxP9", 450); }
 
 
 
