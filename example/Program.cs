@@ -17,8 +17,7 @@ Console.WriteLine($"2. Play pressed: scene {Application.loadedLevelName} loaded;
 
 UIManagerSelScript0.parte = part;
 var (grid, select) = Scenes.LevelSelect();
-var slots = string.Concat(Enumerable.Range(0, 50).Select(i => grid.checkOk[i].activeSelf ? 'd' : grid.candados[i].activeSelf ? '-' : 'o'));
-Console.WriteLine($"3. Level select of part {part} (d done, o open, - locked): {slots}; arrow {(grid.flecha.activeSelf ? "shown" : "hidden")}");
+Console.WriteLine($"3. Level select of part {part} (d done, o open, - locked): {Scenes.Slots(grid)}; arrow {(grid.flecha.activeSelf ? "shown" : "hidden")}");
 
 select.Level(slot);
 Console.WriteLine(Application.loadedLevelName == "SelLevel0"

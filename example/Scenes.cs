@@ -76,6 +76,10 @@ public static class Scenes
         return (grid, select);
     }
 
+    /// <summary>The 50 slots as the screen shows them: d done, o open, - locked.</summary>
+    public static string Slots(SelectLevel1 grid) =>
+        string.Concat(Enumerable.Range(0, 50).Select(i => grid.checkOk[i].activeSelf ? 'd' : grid.candados[i].activeSelf ? '-' : 'o'));
+
     /// <summary>
     /// The design scene: a 4 by 4 map of tiles 10 wide, x and z 0 to 30, tagged "Map", its top at
     /// 0.2; blocks 8 high on layer "bloque", each under a parent, with their bottoms at the points

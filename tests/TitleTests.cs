@@ -32,4 +32,11 @@ public class TitleTests : SceneTest
         menu.botonPlayDown();
         Assert.Equal("SelLevel0", Application.loadedLevelName);
     }
+
+    [Fact]
+    public void OkAsksToQuit()
+    {
+        Scenes.Title().botonCheckOkDown();
+        Assert.True(Application.quitRequested);
+    }
 }
