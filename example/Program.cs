@@ -20,10 +20,10 @@ var (grid, select) = Scenes.LevelSelect();
 Console.WriteLine($"3. Level select of part {part} (d done, o open, - locked): {Scenes.Slots(grid)}; arrow {(grid.flecha.activeSelf ? "shown" : "hidden")}");
 
 select.Level(slot);
-Console.WriteLine(Application.loadedLevelName == "SelLevel0"
+Console.WriteLine((Application.loadedLevelName == "SelLevel0"
     ? $"4. Slot {slot} is locked: nothing loads"
-    : $"4. Slot {slot}: scene {Application.loadedLevelName} loaded, ControladorJuego.nivelActual {ControladorJuego.nivelActual}");
-Console.WriteLine($"   audio manager {(AudioManager0.instance != null ? "still there" : "removed")}");
+    : $"4. Slot {slot}: scene {Application.loadedLevelName} loaded, ControladorJuego.nivelActual {ControladorJuego.nivelActual}")
+    + $"; audio manager {(AudioManager0.instance != null ? "still there" : "removed")}");
 
 SceneManager.LoadScene("Levelz5");
 var (mover, blocks) = Scenes.Design(new Vector3(30, 0.2f, 0), new Vector3(0, 0.2f, 20));
