@@ -106,13 +106,12 @@ public static class Scenes
         return (mover, blocks);
     }
 
-    public static GameObject Tile(float x, float z)
+    public static void Tile(float x, float z)
     {
         var tile = Make<Collider>("Tile");
         tile.size = new Vector3(10, 0.4f, 10);
         tile.gameObject.tag = "Map";
         tile.transform.position = new Vector3(x, 0, z);
-        return tile.gameObject;
     }
 
     /// <summary>6 wide, so a ray can reach the tile beside it.</summary>
